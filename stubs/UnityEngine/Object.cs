@@ -54,6 +54,10 @@ namespace UnityEngine
             return g;
         }
 
+        // The components of type T on active objects, in the order the objects were made.
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
+
         // Destroyed at the end of the frame.
         public static void Destroy(Object obj) => Engine.toDestroy.Add((GameObject)obj);
 
@@ -89,6 +93,7 @@ namespace UnityEngine
         public void SetActive(bool value) => activeSelf = value;
         public T AddComponent<T>() where T : Component, new() => Attach(new T());
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public bool CompareTag(string t) => tag == t;
 
         public T GetComponentInParent<T>()
