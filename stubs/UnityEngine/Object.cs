@@ -28,7 +28,7 @@ namespace UnityEngine
                 if (pair.Key is Component c && !(c is Transform))
                     for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
                         foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                            if ((f.IsPublic || t.Assembly == typeof(Object).Assembly) && (f.Attributes & FieldAttributes.NotSerialized) == 0)
+                            if ((f.IsPublic || t.Assembly == typeof(Object).Assembly) && !f.IsDefined(typeof(NonSerializedAttribute), false))
                             {
                                 var v = f.GetValue(c);
                                 if (v is Object o && map.TryGetValue(o, out var m)) v = m;
