@@ -72,7 +72,6 @@ namespace UnityEngine
         [NonSerialized] internal bool activeSelf = true, prefab, kept;
         internal readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {
@@ -116,7 +115,6 @@ namespace UnityEngine
         [NonSerialized] internal GameObject go;
         public GameObject gameObject => go;
         public Transform transform => go.transform;
-        public string tag => go.tag;
         public T GetComponent<T>() => go.GetComponent<T>();
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public bool CompareTag(string t) => go.tag == t;
