@@ -66,7 +66,7 @@ namespace UnityEngine
                 if (box is null || box.isTrigger) continue;
                 bool resting = false;
                 foreach (var solid in colliders.Where(s => !s.isTrigger && s.Body is null))
-                    if (body.velocity.y <= 0 && box.Min.x < solid.Max.x && solid.Min.x < box.Max.x && box.Min.y < solid.Max.y && before >= solid.Max.y - 0.001f)
+                    if (body.velocity.y <= 0 && box.Overlaps(solid) && before >= solid.Max.y - 0.001f)
                     {
                         body.transform.position += new Vector3(0, solid.Max.y - box.Min.y);
                         body.velocity.y = 0;
