@@ -27,8 +27,7 @@ public class DiePrefS : MonoBehaviour
         }
         else
         {
-            Scene cekScene1 = SceneManager.GetActiveScene();
-            if(cekScene1.name == "scenes08")
+            if(cekScene.name == "scenes08")
             {
                 SoundManager.instance.StopSFX_Moster("Kunti2");
                 SoundManager.instance.StopSFX_Moster("Hai");
