@@ -117,7 +117,7 @@ public class GameS5 : MonoBehaviour
     void dragonDie()
     {
         // Spawned at the dragon's position before the dragon is hidden.
-        GameObject Die=Instantiate(DragonDiePref, new Vector3(dragon.transform.position.x, dragon.transform.position.y, dragon.transform.position.z), Quaternion.identity);
+        Instantiate(DragonDiePref, dragon.transform.position, Quaternion.identity);
         SoundManager.instance.PlaySFX_Monster("Slash-Dragon");
         dragon.SetActive(false);
         Invoke("DarahSound", 0.3f);
