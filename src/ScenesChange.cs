@@ -16,7 +16,7 @@ public class ScenesChange : MonoBehaviour
     {
         Scene currentScene = SceneManager.GetActiveScene();
         // These two scenes also stop the "Amb" entry of sfx_monster before loading.
-        if (currentScene.name == "scenes12" || SceneManager.GetActiveScene().name== "scenesAfterIntro")
+        if (currentScene.name == "scenes12" || currentScene.name== "scenesAfterIntro")
         {
             SoundManager.instance.StopSFX_Moster("Amb");
             SceneManager.LoadScene(sceneName);
